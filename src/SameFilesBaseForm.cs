@@ -29,6 +29,7 @@ namespace Shell.NET.SameFilesW
 		protected CultureSelector m_selnCulture;
 		protected ListView m_listResults;
 		protected Label m_lblCurrentFile;
+		private bool m_closeAfterSearch;
 
 		protected SameFilesBaseForm(AppConfig config, CmdLineApp app)
 		{
@@ -71,6 +72,16 @@ namespace Shell.NET.SameFilesW
 				LoadConfig();
 		}
 
+		private void SameFilesBaseForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			// A close during the search's DoEvents would be lost: stop, and close once the search ends.
+			if (m_btnStop.Visible)
+			{
+				e.Cancel = m_closeAfterSearch = true;
+				m_engine.Stop();
+			}
+		}
+
 		private void SameFilesBaseForm_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			if (m_config != null)
@@ -91,6 +102,8 @@ namespace Shell.NET.SameFilesW
 			}
 			m_btnSearch.Visible = true;
 			m_btnStop.Visible = false;
+			if (m_closeAfterSearch)
+				Close();
 		}
 
 		private void m_btnStop_Click(object sender, EventArgs e)
@@ -162,6 +175,7 @@ namespace Shell.NET.SameFilesW
 			Controls.Add(m_listResults);
 			Controls.Add(m_lblCurrentFile);
 			Load += new EventHandler(SameFilesBaseForm_Load);
+			FormClosing += new FormClosingEventHandler(SameFilesBaseForm_FormClosing);
 			FormClosed += new FormClosedEventHandler(SameFilesBaseForm_FormClosed);
 		}
 	}
