@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using LR.Windows.Forms;
-using Shell.NET.Core.Engines;
 using Shell.NET.SameFilesW;
 
 namespace Shell.NET.SameDirsW
@@ -55,14 +54,12 @@ namespace Shell.NET.SameDirsW
             this.SetupEngine();
             // Results are cleared after engine setup so the list only shows this run's output.
             m_listResults.Clear();
-            var engine = (SameFilesEngine)m_engine;
             // The whole exclude text goes in as one entry, so pattern splitting is left to the
             // engine.
-            engine.Excludes.Add(m_txtExclude.Text);
-            engine.SameFiles(m_dir1.Text, m_dir2.Text, m_txtInclude.Text);
+            m_engine.Excludes.Add(m_txtExclude.Text);
+            m_engine.SameFiles(m_dir1.Text, m_dir2.Text, m_txtInclude.Text);
             // Statistics are reported once the comparison call returns.
-            var statsForm = new StatsForm();
-            statsForm.ReportStats(engine);
+            new StatsForm().ReportStats(m_engine);
         }
 
         #region "Windows Form Designer generated code "
